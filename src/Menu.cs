@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Menu : MonoBehaviour
+{
+  public Text resume, quit;
+
+  public void Pop ()
+  {
+    if (Game.language == "jpn") {
+      resume.text = "ゲームに戻る";
+      quit.text = "ゲームを終了";
+    } else {
+      resume.text = "Resume Game";
+      quit.text = "Quit Game";
+    }
+    GetComponent<Fade> ().FadeIn ();
+  }
+
+  /// <summary>
+  /// Escape closes this menu. Room's Escape handler opens it, and both run on the same key.
+  /// </summary>
+  public void Update ()
+  {
+    if (Input.GetKeyDown (KeyCode.Escape)) {
+      GetComponent<Fade> ().FadeOut ();
+    }
+  }
+}
