@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class ItemAbout : MonoBehaviour {
     public ItemLargeUnit[] units;
 	// Use this for initialization
-	public void Start () {
+	public void Awake () {
         // units needs at least 25 entries.
         for (int i = 0; i < 25; i++)
         {
