@@ -140,12 +140,12 @@ namespace UnityEngine
   public static class Engine
   {
     public const double deltaTime = 1.0 / 60;
-    public static int frame;
+    static int frame;
     static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
     internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
     static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
-    public static double time { get { return frame * deltaTime; } }
+    static double time { get { return frame * deltaTime; } }
 
     public static bool busy { get { return coroutines.Count > 0; } }
 
