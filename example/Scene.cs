@@ -214,7 +214,7 @@ public class Scene
     var menu = Add<Menu> (room.menu.gameObject);
     Click ("Menu.FadeOut", menu.resume.gameObject, room.menu.FadeOut);
     Click ("Title.QuitClick", menu.quit.gameObject, title.QuitClick);
-    BuildFaces (play);
+    BuildFaces ();
 
     var itemBox = Add<ItemBox> (Obj ("ItemBox", play.gameObject));
     itemBox.rect = itemBox.GetComponent<RectTransform> ();
@@ -269,7 +269,7 @@ public class Scene
   /// Each Click handler of a view gets a button through a RoomRect, on the object that the handler names if the view
   /// has one, else on the view itself.
   /// </summary>
-  void BuildFaces (Fade play)
+  void BuildFaces ()
   {
     var face5 = (Face5)room.faces [5];
     face5.units = new DoorSymbolUnit[4];
