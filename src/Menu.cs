@@ -18,7 +18,8 @@ public class Menu : MonoBehaviour
   }
 
   /// <summary>
-  /// Escape closes this menu. Room's Escape handler opens it, and both run on the same key.
+  /// Escape closes this menu. Room's Escape handler opens it only while it is hidden, so one key press
+  /// does not both open and close it.
   /// </summary>
   public void Update ()
   {

@@ -23,7 +23,7 @@ public class Room : MonoBehaviour
 
   public void Update ()
   {
-    if (Input.GetKeyDown (KeyCode.Escape)) {
+    if (Input.GetKeyDown (KeyCode.Escape) && !menu.gameObject.activeSelf) {
       menu.GetComponent<Menu> ().Pop ();
     }
   }

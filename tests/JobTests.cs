@@ -149,6 +149,14 @@ public class JobTests : GameTest
     Assert.False (Game.room.menu.gameObject.activeSelf);
     Run ("key Escape", "Menu.FadeOut");
     Assert.False (Game.room.menu.gameObject.activeSelf);
+    // Menu may update before Room in a frame: the Escape that closes it does not open it again.
+    Run ("key Escape");
+    Input.down = KeyCode.Escape;
+    Game.room.menu.GetComponent<Menu> ().Update ();
+    Game.room.Update ();
+    Input.down = KeyCode.None;
+    Run ("wait 1");
+    Assert.False (Game.room.menu.gameObject.activeSelf);
     Assert.Equal ("quit\n", Run ("key Escape", "Title.QuitClick"));
   }
 
