@@ -30,6 +30,9 @@ public class Completed : MonoBehaviour
   {
     var www = new WWW ("http://counter.example/chemicalroomescape/complete.txt");
     yield return www;
+    if (!string.IsNullOrEmpty (www.error)) {
+      yield break;
+    }
     rank = www.text;
     if (Game.language == "jpn") {
       message.text = string.Format ("あなたは{0}人目の脱出者です。", www.text);

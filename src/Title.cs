@@ -37,9 +37,15 @@ public class Title : Fade
   {
     var www = new WWW ("http://counter.example/chemicalroomescape/play.txt");
     yield return www;
+    if (!string.IsNullOrEmpty (www.error)) {
+      yield break;
+    }
     play = int.Parse (www.text);
     www = new WWW ("http://counter.example/chemicalroomescape/complete.txt");
     yield return www;
+    if (!string.IsNullOrEmpty (www.error)) {
+      yield break;
+    }
     complete = int.Parse (www.text);
     // Shows plays, escapes, and the escape rate rounded down to 0.1%. For example, 37 escapes in
     // 120 plays gives 30.8.

@@ -343,19 +343,24 @@ namespace UnityEngine
   }
 
   /// <summary>
-  /// The request is made when it is created and is done by the next frame; on an error text is empty.
+  /// The request is made when it is created and is done by the next frame; on an error, error says what went wrong
+  /// (null when there was none) and text is what the server answered, if anything.
   /// </summary>
   public class WWW
   {
     static readonly HttpClient client = new HttpClient ();
-    public readonly string text = string.Empty;
+    public readonly string text = string.Empty, error;
 
     public WWW (string url, WWWForm form = null)
     {
       try {
         var response = form == null ? client.GetAsync (url).Result : client.PostAsync (url, new FormUrlEncodedContent (form.fields)).Result;
         text = response.Content.ReadAsStringAsync ().Result;
-      } catch (AggregateException) {
+        if (!response.IsSuccessStatusCode) {
+          error = (int)response.StatusCode + " " + response.ReasonPhrase;
+        }
+      } catch (AggregateException e) {
+        error = e.InnerException.Message;
       }
     }
   }
