@@ -11,10 +11,10 @@ public class Main : MonoBehaviour
     complete.Hide ();
     Game.itemBox = itemBox;
     // Game.complete lets the door view start the ending without a direct reference to this object.
-    Game.complete = Compete;
+    Game.complete = Complete;
   }
 
-  public void Compete ()
+  public void Complete ()
   {
     complete.GetComponent<Completed> ().Complete ();
   }
