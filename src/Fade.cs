@@ -15,7 +15,7 @@ public class Fade : MonoBehaviour {
     bool fadingOut;
     CanvasGroup canvas;
     Image image;
-    float a;
+    float alpha;
     bool isCanvas;
     Button button;
 
@@ -28,20 +28,20 @@ public class Fade : MonoBehaviour {
 
         // Start from whichever alpha is already set.
         if (this.isCanvas) {
-            this.a = this.canvas.alpha;
+            this.alpha = this.canvas.alpha;
         }
         else {
-            this.a = this.image.color.a;
+            this.alpha = this.image.color.a;
         }
     }
 	
 	// Update is called once per frame
 	public virtual void Update () {
         if (this.fadingIn) {
-            this.a += 0.2f;
+            this.alpha += 0.2f;
 
-            if (this.a >= 1f) {
-                this.a = 1f;
+            if (this.alpha >= 1f) {
+                this.alpha = 1f;
                 this.fadingIn = false;
 
                 // Input is re-enabled only once the fade-in has fully finished.
@@ -54,10 +54,10 @@ public class Fade : MonoBehaviour {
         }
 
         if (this.fadingOut) {
-            this.a -= 0.2f;
+            this.alpha -= 0.2f;
 
-            if (this.a <= 0f) {
-                this.a = 0f;
+            if (this.alpha <= 0f) {
+                this.alpha = 0f;
                 // The object is deactivated before finishFadeOut runs, which stops further Update
                 // calls.
                 this.gameObject.SetActive(false);
@@ -91,16 +91,16 @@ public class Fade : MonoBehaviour {
         this.image = this.GetComponent<Image>();
         this.gameObject.SetActive(false);
 
-        this.a = 0f;
+        this.alpha = 0f;
         this.SetAlpha();
     }
 
     void SetAlpha() {
         if (this.isCanvas) {
-            this.canvas.alpha = this.a;
+            this.canvas.alpha = this.alpha;
         }
         else {
-            this.image.color = new Color(this.image.color.r, this.image.color.g, this.image.color.b, this.a);
+            this.image.color = new Color(this.image.color.r, this.image.color.g, this.image.color.b, this.alpha);
         }
     }
 }
