@@ -4,9 +4,9 @@ public class Display : MonoBehaviour {
     public Canvas canvas;
     // Use this for initialization
     public void Start () {
-        // 50 × 0.00625 = 0.3125 inch; at 320 dpi a is 100 pixels.
-        float a = 50 * Screen.dpi * 0.00625f;
+        // 50 × 0.00625 = 0.3125 inch; at 320 dpi bannerHeight is 100 pixels.
+        float bannerHeight = 50 * Screen.dpi * 0.00625f;
 
-        Camera.main.rect = new Rect(0f, a / Screen.height, 1f, (Screen.height - a) / Screen.height);
+        Camera.main.rect = new Rect(0f, bannerHeight / Screen.height, 1f, (Screen.height - bannerHeight) / Screen.height);
 	}
 }
