@@ -32,12 +32,12 @@ public class Face10:Face
       minUnits [i].color = units [i].color;
       minUnits [i].SetColor ();
     }
-    int[] cs = new int[8]{1, 1, 0, 0, 2, 1, 1, 2};
-    bool b = true;
+    int[] pass = new int[8]{1, 1, 0, 0, 2, 1, 1, 2};
+    bool isCorrect = true;
     for (int i = 0; i < 8; i++) {
-      b = b && units [i].color == cs [i];
+      isCorrect = isCorrect && units [i].color == pass [i];
     }
-    if (b) {
+    if (isCorrect) {
       screenA.SetActive (false);
       screenB.SetActive (true);
       cursor.anchoredPosition = new Vector2 (10, -10);
