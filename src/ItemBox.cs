@@ -19,7 +19,7 @@ public class ItemBox : MonoBehaviour
   {
     // Each entry is the grid slot for the unit with the same index. Units that share a slot never
     // show at the same time.
-    int[] units_id = new int[]{0, 0, 1, 1, 1, 2, 3, 3, 4, 8, 6, 6, 7, 7, 1, 1, 2, 4, 4, 5, 9, 10, 10, 11, 5};
+    int[] slots = new int[]{0, 0, 1, 1, 1, 2, 3, 3, 4, 8, 6, 6, 7, 7, 1, 1, 2, 4, 4, 5, 9, 10, 10, 11, 5};
     for (int i = 0; i < units.Length; i++) {
       units [i].select.gameObject.SetActive (false);
       // A unit is visible only if the item was picked up and not yet used up.
@@ -27,7 +27,7 @@ public class ItemBox : MonoBehaviour
       RectTransform r = units [i].GetComponent<RectTransform> ();
       // Slots run six per row, 70 wide and 80 high. For example, slot 8 is column 2, row 1, which
       // gives (145, -145).
-      r.anchoredPosition = new Vector3 (5 + (units_id [i] % 6) * 70, -65 - (units_id [i] / 6) * 80, 0);
+      r.anchoredPosition = new Vector3 (5 + (slots [i] % 6) * 70, -65 - (slots [i] / 6) * 80, 0);
     }
     about.Hide ();
   }
