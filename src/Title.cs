@@ -49,7 +49,7 @@ public class Title : Fade
     complete = int.Parse (www.text);
     // Shows plays, escapes, and the escape rate rounded down to 0.1%. For example, 37 escapes in
     // 120 plays gives 30.8.
-    counter.text = string.Format ("{0}\n{1}\n{2}％", play, complete, Mathf.Floor (1.0f * complete / play * 1000) / 10.0f);
+    counter.text = string.Format ("{0}\n{1}\n{2}％", play, complete, Mathf.Floor (complete / play * 1000) / 10.0f);
   }
 
   public void JpnClick ()
